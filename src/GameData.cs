@@ -177,9 +177,9 @@ public class GameData : MonoBehaviour
 		{
 			GameData.tournamentBest16.Add("CPU " + (i + 1));
 		}
-		// Inserting into 15 entries gives 16. With the int overload of Random.Range the upper
-		// bound is exclusive, so the player lands in slots 0 to 14 and never 15.
-		GameData.tournamentBest16.Insert(Random.Range(0, 15), GameData.playerName);
+		// Inserting into 15 entries gives 16. The int overload of Random.Range excludes its upper
+		// bound, so 16 lets the player land in any slot from 0 to 15.
+		GameData.tournamentBest16.Insert(Random.Range(0, 16), GameData.playerName);
 		for (int j = 0; j < 8; j++)
 		{
 			GameData.tournamentBest8.Add(string.Empty);

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ProfilePanel : MonoBehaviour
+{
+	private void Awake()
+	{
+		Scripts.profilePanel = this;
+	}
+}

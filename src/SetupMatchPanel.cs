@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class SetupMatchPanel : MonoBehaviour
+{
+	private void Awake()
+	{
+		Scripts.setupMatchPanel = this;
+	}
+}
