@@ -129,7 +129,8 @@ public class Host
 	}
 
 	/// <summary>
-	/// What a player would see: the level, then every active label's text and sprite's alpha, by path.
+	/// What a player would see: the level, where each object of the scene's top level stands (and the
+	/// camera's field of view), then every active label's text and sprite's alpha, by path.
 	/// </summary>
 	static void Screen()
 	{
@@ -137,8 +138,17 @@ public class Host
 		foreach (GameObject tObject in Engine.Scene())
 		{
 			UIWidget tWidget = tObject.GetComponent<UIWidget>();
-			if (tWidget == null || !tObject.activeInHierarchy)
+			if (!tObject.activeInHierarchy)
 			{
+				continue;
+			}
+			if (tWidget == null)
+			{
+				Camera tCamera = tObject.GetComponent<Camera>();
+				if (tObject.transform.parent == null)
+				{
+					Console.WriteLine(tObject.name + " at " + tObject.transform.position + (tCamera != null ? " field of view " + tCamera.fieldOfView.ToString("F1", CultureInfo.InvariantCulture) : string.Empty));
+				}
 				continue;
 			}
 			string tPath = tObject.name;

@@ -78,6 +78,7 @@ public class Levels
 		tPanel.TopLeftAnchor = Make("TopLeftAnchor", tPanelObject);
 		tPanel.PointsThisTurn = Label("PointsThisTurn", tPanelObject, "0");
 		tPanel.Checkout = Make("Checkout", tPanelObject);
+		tPanel.Checkout.SetActive(false);
 		Label("Text1", tPanel.Checkout, string.Empty);
 		Label("Text2", tPanel.Checkout, string.Empty);
 		Label("Text3", tPanel.Checkout, string.Empty);
