@@ -80,6 +80,22 @@ public class Play
 		Run("click " + aMode + ";frames 130");
 	}
 
+	/// <summary>
+	/// A throw of the current player straight at a point, without the pointer: the aimpoint hides as
+	/// on a release.
+	/// </summary>
+	public static void ThrowAt(Vector3 aTarget)
+	{
+		Scripts.gameManager.aimpoint.SetActive(false);
+		Player(Scripts.playerManager.currentPlayer).Throw(aTarget);
+		Run("frames 80");
+	}
+
+	public static Vector3 Area(string anArea)
+	{
+		return GameObject.Find(anArea).transform.position;
+	}
+
 	public static PlayerController Player(int anIndex)
 	{
 		return Scripts.playerManager.players[anIndex];
