@@ -101,4 +101,43 @@ public class PlayTests
 		Assert.Equal("Player 2", tSecondBar.transform.FindChild("TextPlayerName").GetComponent<UILabel>().text);
 		Assert.Equal(tSecondBar.transform.position.y, GameObject.Find("TurnIndicator(Clone)").transform.position.y);
 	}
+
+	[Fact]
+	public void TheCameraFollowsTheAimpointAndZoomsWhileAiming()
+	{
+		Play.Start();
+		Play.Match("Practice", 301, 2, 1);
+		Camera tCamera = Camera.main;
+		Play.Run("point Seg_20_Triple;down;frames 60");
+		float tZoomedIn = tCamera.fieldOfView;
+		Assert.True(tZoomedIn < 50f);
+		Assert.Equal(Play.Area("Aimpoint_Prefab(Clone)").y * 0.4f, tCamera.transform.position.y, 0.2f);
+		Play.Run("up;frames 60");
+		Assert.True(tCamera.fieldOfView > tZoomedIn + 5f);
+	}
+
+	[Fact]
+	public void PPausesATurnAndQResumesIt()
+	{
+		Play.Start();
+		Play.Match("Practice", 301, 2, 1);
+		Play.Run("point Seg_20_Triple;down;frames 60;point Seg_20_Triple;frames 1;up;frames 50;key P");
+		Vector3 tFlying = Engine.Scene().FindLast(tObject => tObject.name == "Dart_Prefab(Clone)").transform.position;
+		Play.Run("frames 60");
+		Assert.Equal(tFlying, Engine.Scene().FindLast(tObject => tObject.name == "Dart_Prefab(Clone)").transform.position);
+		Assert.Equal(301, Play.Player(0).points);
+		Play.Run("key Q;frames 40");
+		Assert.Equal(241, Play.Player(0).points);
+	}
+
+	[Fact]
+	public void AnAchievementReachedShowsItsPopupAndIsSaved()
+	{
+		Play.Start();
+		Play.Match("Practice", 301, 2, 1);
+		Play.Throw("Bull_25_Double");
+		Assert.Contains(Engine.Scene(), tObject => tObject.name == "AchievementName" && tObject.GetComponent<UILabel>().text == "Hit The Bull");
+		Play.Start(true);
+		Assert.Equal(1, GameData.achievements.Find(tAchievement => tAchievement.achievementTitle == "Hit The Bull").progress);
+	}
 }
