@@ -122,6 +122,7 @@ public class PlayTests
 		Play.Start();
 		Play.Match("Practice", 301, 2, 1);
 		Play.Run("point Seg_20_Triple;down;frames 60;point Seg_20_Triple;frames 1;up;frames 50;key P");
+		Assert.True(Scripts.armScript.animation.IsPlaying("Throw"));
 		Vector3 tFlying = Engine.Scene().FindLast(tObject => tObject.name == "Dart_Prefab(Clone)").transform.position;
 		Play.Run("frames 60");
 		Assert.Equal(tFlying, Engine.Scene().FindLast(tObject => tObject.name == "Dart_Prefab(Clone)").transform.position);
@@ -139,5 +140,36 @@ public class PlayTests
 		Assert.Contains(Engine.Scene(), tObject => tObject.name == "AchievementName" && tObject.GetComponent<UILabel>().text == "Hit The Bull");
 		Play.Start(true);
 		Assert.Equal(1, GameData.achievements.Find(tAchievement => tAchievement.achievementTitle == "Hit The Bull").progress);
+	}
+
+	[Fact]
+	public void TheCheckoutRouteFitsTheDartsInHand()
+	{
+		Play.Start();
+		Play.Match("Practice", 100, 2, 1);
+		Assert.Equal("T20 D20 ", Play.Text("Text1") + " " + Play.Text("Text2") + " " + Play.Text("Text3"));
+		Play.ThrowAt(Play.Area("Seg_20_Single"));
+		Assert.Equal("T20 D10 ", Play.Text("Text1") + " " + Play.Text("Text2") + " " + Play.Text("Text3"));
+		Play.ThrowAt(Play.Area("Seg_20_Single"));
+		Assert.Null(GameObject.Find("Checkout"));
+		Play.ThrowAt(Play.Area("Seg_20_Single"));
+		Assert.Equal("60 Points", Play.Text("Points"));
+	}
+
+	[Fact]
+	public void SoundEffectsEndOrLoopUntilTheLevelEndsAndMute()
+	{
+		Play.Start();
+		Play.Match("SingleMatch", 301, 2, 1);
+		Assert.Null(GameObject.Find("SFX Applause1"));
+		AudioSource tCrowd = GameObject.Find("SFX CrowdSmall").GetComponent<AudioSource>();
+		Assert.True(tCrowd.isPlaying);
+		Scripts.audioManager.MuteSFX(true);
+		Scripts.audioManager.MuteMusic(true);
+		Assert.True(tCrowd.mute);
+		Assert.True(Scripts.audioManager.music.mute);
+		Assert.True(Scripts.audioManager.PlaySFX("Achievement").mute);
+		Play.Run("click Menu;frames 2");
+		Assert.Null(GameObject.Find("SFX CrowdSmall"));
 	}
 }
