@@ -3,11 +3,6 @@ namespace UnityEngine
 {
 	public static class Application
 	{
-		public static int loadedLevel
-		{
-			get { return Engine.loadedLevel; }
-		}
-
 		public static void LoadLevel(int aLevel)
 		{
 			Engine.pendingLevel = aLevel;

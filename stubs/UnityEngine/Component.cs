@@ -34,15 +34,5 @@ namespace UnityEngine
 		{
 			return gameObject.GetComponent<T>();
 		}
-
-		public T GetComponentInChildren<T>() where T : Component
-		{
-			return gameObject.GetComponentInChildren<T>();
-		}
-
-		public T[] GetComponentsInChildren<T>() where T : Component
-		{
-			return gameObject.GetComponentsInChildren<T>();
-		}
 	}
 }

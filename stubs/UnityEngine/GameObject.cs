@@ -11,10 +11,6 @@ namespace UnityEngine
 		internal bool template;
 		bool active = true;
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string aName)
 		{
 			name = aName;

@@ -18,11 +18,6 @@ namespace UnityEngine
 			return aButton == 0 && mouseButton;
 		}
 
-		public static bool GetMouseButtonDown(int aButton)
-		{
-			return aButton == 0 && mouseButton && !mouseButtonBefore;
-		}
-
 		public static bool GetMouseButtonUp(int aButton)
 		{
 			return aButton == 0 && !mouseButton && mouseButtonBefore;

@@ -61,7 +61,6 @@ namespace UnityEngine
 		public Vector3 localEulerAngles
 		{
 			get { return localRotation.eulerAngles; }
-			set { localRotation = Quaternion.Euler(value.x, value.y, value.z); }
 		}
 
 		public Vector3 forward
