@@ -12,6 +12,7 @@ public class ArmScript : MonoBehaviour
     public float ReleaseDartTime = 0.7f;
     
     List<Material> armMaterial;
+    Material dartMaterial;
 
     void Awake()
     {
@@ -82,7 +83,12 @@ public class ArmScript : MonoBehaviour
     public void UpdateDartMaterial()
     {
         // Builds the path from the ID, so ID 3 loads "Materials/Darts/Dart3_Material". Each call
-        // creates a new material instance.
-        dart.GetComponentInChildren<MeshRenderer>().sharedMaterial = (Material)Instantiate(Resources.Load("Materials/Darts/Dart" + Scripts.playerManager.players[0].dartMaterialID.ToString() + "_Material", typeof(Material)));
+        // creates a new material instance and destroys the one before it.
+        if (dartMaterial != null)
+        {
+            Destroy(dartMaterial);
+        }
+        dartMaterial = (Material)Instantiate(Resources.Load("Materials/Darts/Dart" + Scripts.playerManager.players[0].dartMaterialID.ToString() + "_Material", typeof(Material)));
+        dart.GetComponentInChildren<MeshRenderer>().sharedMaterial = dartMaterial;
     }
 }
