@@ -15,7 +15,7 @@ public class ChartboostAPI : MonoBehaviour
     /// Starts 30 s in the past so the first interstitial is not held back: at 0.5 s after startup
     /// the gap reads 30.5, which is above 30.
     /// </summary>
-    public static float pTimeAdShown = -30f;
+    public static float pTimeAdShown = -TIME_TILL_NEXT_AD;
 
     void Awake()
     {
