@@ -128,34 +128,34 @@ public class GameData : MonoBehaviour
 		{
 			GameData.tournamentBest16.Add(string.Empty);
 		}
-		for (int j = 0; j < 8; j++)
+		for (int i = 0; i < 8; i++)
 		{
 			GameData.tournamentBest8.Add(string.Empty);
 		}
-		for (int k = 0; k < 4; k++)
+		for (int i = 0; i < 4; i++)
 		{
 			GameData.tournamentBest4.Add(string.Empty);
 		}
-		for (int l = 0; l < 2; l++)
+		for (int i = 0; i < 2; i++)
 		{
 			GameData.tournamentBest2.Add(string.Empty);
 		}
 		GameData.tournamentWinner = string.Empty;
-		for (int m = 0; m < 16; m++)
+		for (int i = 0; i < 16; i++)
 		{
-			PlayerPrefs.SetString("_tournamentBest16-" + m, GameData.tournamentBest16[m]);
+			PlayerPrefs.SetString("_tournamentBest16-" + i, GameData.tournamentBest16[i]);
 		}
-		for (int n = 0; n < 8; n++)
+		for (int i = 0; i < 8; i++)
 		{
-			PlayerPrefs.SetString("_tournamentBest8-" + n, GameData.tournamentBest8[n]);
+			PlayerPrefs.SetString("_tournamentBest8-" + i, GameData.tournamentBest8[i]);
 		}
-		for (int num = 0; num < 4; num++)
+		for (int i = 0; i < 4; i++)
 		{
-			PlayerPrefs.SetString("_tournamentBest4-" + num, GameData.tournamentBest4[num]);
+			PlayerPrefs.SetString("_tournamentBest4-" + i, GameData.tournamentBest4[i]);
 		}
-		for (int num2 = 0; num2 < 2; num2++)
+		for (int i = 0; i < 2; i++)
 		{
-			PlayerPrefs.SetString("_tournamentBest2-" + num2, GameData.tournamentBest2[num2]);
+			PlayerPrefs.SetString("_tournamentBest2-" + i, GameData.tournamentBest2[i]);
 		}
 		PlayerPrefs.SetString("_tournamentWinner", GameData.tournamentWinner);
 		GameData.tournamentInTournament = "False";
@@ -180,34 +180,34 @@ public class GameData : MonoBehaviour
 		// Inserting into 15 entries gives 16. The int overload of Random.Range excludes its upper
 		// bound, so 16 lets the player land in any slot from 0 to 15.
 		GameData.tournamentBest16.Insert(Random.Range(0, 16), GameData.playerName);
-		for (int j = 0; j < 8; j++)
+		for (int i = 0; i < 8; i++)
 		{
 			GameData.tournamentBest8.Add(string.Empty);
 		}
-		for (int k = 0; k < 4; k++)
+		for (int i = 0; i < 4; i++)
 		{
 			GameData.tournamentBest4.Add(string.Empty);
 		}
-		for (int l = 0; l < 2; l++)
+		for (int i = 0; i < 2; i++)
 		{
 			GameData.tournamentBest2.Add(string.Empty);
 		}
 		GameData.tournamentWinner = string.Empty;
-		for (int m = 0; m < 16; m++)
+		for (int i = 0; i < 16; i++)
 		{
-			PlayerPrefs.SetString("_tournamentBest16-" + m, GameData.tournamentBest16[m]);
+			PlayerPrefs.SetString("_tournamentBest16-" + i, GameData.tournamentBest16[i]);
 		}
-		for (int n = 0; n < 8; n++)
+		for (int i = 0; i < 8; i++)
 		{
-			PlayerPrefs.SetString("_tournamentBest8-" + n, GameData.tournamentBest8[n]);
+			PlayerPrefs.SetString("_tournamentBest8-" + i, GameData.tournamentBest8[i]);
 		}
-		for (int num = 0; num < 4; num++)
+		for (int i = 0; i < 4; i++)
 		{
-			PlayerPrefs.SetString("_tournamentBest4-" + num, GameData.tournamentBest4[num]);
+			PlayerPrefs.SetString("_tournamentBest4-" + i, GameData.tournamentBest4[i]);
 		}
-		for (int num2 = 0; num2 < 2; num2++)
+		for (int i = 0; i < 2; i++)
 		{
-			PlayerPrefs.SetString("_tournamentBest2-" + num2, GameData.tournamentBest2[num2]);
+			PlayerPrefs.SetString("_tournamentBest2-" + i, GameData.tournamentBest2[i]);
 		}
 		PlayerPrefs.SetString("_tournamentWinner", GameData.tournamentWinner);
 		GameData.tournamentInTournament = "True";
@@ -222,23 +222,23 @@ public class GameData : MonoBehaviour
 	/// </summary>
 	public static void UpdateToBest8TournamentData()
 	{
-		int num = 0;
+		int slot = 0;
 		for (int i = 0; i < 16; i += 2)
 		{
-			GameData.tournamentBest8[num] = GameData.playerName;
+			GameData.tournamentBest8[slot] = GameData.playerName;
 			// The check is by name, so a CPU with the same name as the player would be treated as
 			// the player.
 			if (GameData.tournamentBest16[i] != GameData.playerName && GameData.tournamentBest16[i + 1] != GameData.playerName)
 			{
 				// The int Random.Range excludes the upper bound, so i + 2 picks either index i or
 				// i + 1.
-				GameData.tournamentBest8[num] = GameData.tournamentBest16[Random.Range(i, i + 2)];
+				GameData.tournamentBest8[slot] = GameData.tournamentBest16[Random.Range(i, i + 2)];
 			}
-			num++;
+			slot++;
 		}
-		for (int j = 0; j < 8; j++)
+		for (int i = 0; i < 8; i++)
 		{
-			PlayerPrefs.SetString("_tournamentBest8-" + j, GameData.tournamentBest8[j]);
+			PlayerPrefs.SetString("_tournamentBest8-" + i, GameData.tournamentBest8[i]);
 		}
 		PlayerPrefs.Save();
 	}
@@ -248,19 +248,19 @@ public class GameData : MonoBehaviour
 	/// </summary>
 	public static void UpdateToBest4TournamentData()
 	{
-		int num = 0;
+		int slot = 0;
 		for (int i = 0; i < 8; i += 2)
 		{
-			GameData.tournamentBest4[num] = GameData.playerName;
+			GameData.tournamentBest4[slot] = GameData.playerName;
 			if (GameData.tournamentBest8[i] != GameData.playerName && GameData.tournamentBest8[i + 1] != GameData.playerName)
 			{
-				GameData.tournamentBest4[num] = GameData.tournamentBest8[Random.Range(i, i + 2)];
+				GameData.tournamentBest4[slot] = GameData.tournamentBest8[Random.Range(i, i + 2)];
 			}
-			num++;
+			slot++;
 		}
-		for (int j = 0; j < 4; j++)
+		for (int i = 0; i < 4; i++)
 		{
-			PlayerPrefs.SetString("_tournamentBest4-" + j, GameData.tournamentBest4[j]);
+			PlayerPrefs.SetString("_tournamentBest4-" + i, GameData.tournamentBest4[i]);
 		}
 		PlayerPrefs.Save();
 	}
@@ -270,19 +270,19 @@ public class GameData : MonoBehaviour
 	/// </summary>
 	public static void UpdateToBest2TournamentData()
 	{
-		int num = 0;
+		int slot = 0;
 		for (int i = 0; i < 4; i += 2)
 		{
-			GameData.tournamentBest2[num] = GameData.playerName;
+			GameData.tournamentBest2[slot] = GameData.playerName;
 			if (GameData.tournamentBest4[i] != GameData.playerName && GameData.tournamentBest4[i + 1] != GameData.playerName)
 			{
-				GameData.tournamentBest2[num] = GameData.tournamentBest4[Random.Range(i, i + 2)];
+				GameData.tournamentBest2[slot] = GameData.tournamentBest4[Random.Range(i, i + 2)];
 			}
-			num++;
+			slot++;
 		}
-		for (int j = 0; j < 2; j++)
+		for (int i = 0; i < 2; i++)
 		{
-			PlayerPrefs.SetString("_tournamentBest2-" + j, GameData.tournamentBest2[j]);
+			PlayerPrefs.SetString("_tournamentBest2-" + i, GameData.tournamentBest2[i]);
 		}
 		PlayerPrefs.Save();
 	}
@@ -313,17 +313,17 @@ public class GameData : MonoBehaviour
 		{
 			GameData.tournamentBest16.Add(PlayerPrefs.GetString("_tournamentBest16-" + i));
 		}
-		for (int j = 0; j < 8; j++)
+		for (int i = 0; i < 8; i++)
 		{
-			GameData.tournamentBest8.Add(PlayerPrefs.GetString("_tournamentBest8-" + j));
+			GameData.tournamentBest8.Add(PlayerPrefs.GetString("_tournamentBest8-" + i));
 		}
-		for (int k = 0; k < 4; k++)
+		for (int i = 0; i < 4; i++)
 		{
-			GameData.tournamentBest4.Add(PlayerPrefs.GetString("_tournamentBest4-" + k));
+			GameData.tournamentBest4.Add(PlayerPrefs.GetString("_tournamentBest4-" + i));
 		}
-		for (int l = 0; l < 2; l++)
+		for (int i = 0; i < 2; i++)
 		{
-			GameData.tournamentBest2.Add(PlayerPrefs.GetString("_tournamentBest2-" + l));
+			GameData.tournamentBest2.Add(PlayerPrefs.GetString("_tournamentBest2-" + i));
 		}
 		GameData.tournamentWinner = PlayerPrefs.GetString("_tournamentWinner");
 		GameData.tournamentInTournament = PlayerPrefs.GetString("_tournamentInTournament");
