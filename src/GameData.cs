@@ -336,56 +336,56 @@ public class GameData : MonoBehaviour
 	public static void InitAchievements()
 	{
 		GameData.achievements = new List<GameData.AchievementStruct>();
-		GameData.AchievementStruct item = default(GameData.AchievementStruct);
-		item.achievementTitle = "My First Dart";
-		item.target = 1;
-		item.progress = 0;
-		GameData.achievements.Add(item);
-		GameData.AchievementStruct item2 = default(GameData.AchievementStruct);
-		item2.achievementTitle = "Win 25 Matches";
-		item2.target = 25;
-		item2.progress = 0;
-		GameData.achievements.Add(item2);
-		GameData.AchievementStruct item3 = default(GameData.AchievementStruct);
-		item3.achievementTitle = "Tournament Winner";
-		item3.target = 1;
-		item3.progress = 0;
-		GameData.achievements.Add(item3);
-		GameData.AchievementStruct item4 = default(GameData.AchievementStruct);
-		item4.achievementTitle = "20 Triple 20";
-		item4.target = 20;
-		item4.progress = 0;
-		GameData.achievements.Add(item4);
-		GameData.AchievementStruct item5 = default(GameData.AchievementStruct);
-		item5.achievementTitle = "Hit The Bull";
-		item5.target = 1;
-		item5.progress = 0;
-		GameData.achievements.Add(item5);
-		GameData.AchievementStruct item6 = default(GameData.AchievementStruct);
-		item6.achievementTitle = "180 Expert";
-		item6.target = 10;
-		item6.progress = 0;
-		GameData.achievements.Add(item6);
-		GameData.AchievementStruct item7 = default(GameData.AchievementStruct);
-		item7.achievementTitle = "170 Checkout";
-		item7.target = 1;
-		item7.progress = 0;
-		GameData.achievements.Add(item7);
-		GameData.AchievementStruct item8 = default(GameData.AchievementStruct);
-		item8.achievementTitle = "Double 10 Maniac";
-		item8.target = 15;
-		item8.progress = 0;
-		GameData.achievements.Add(item8);
-		GameData.AchievementStruct item9 = default(GameData.AchievementStruct);
-		item9.achievementTitle = "Score No Score";
-		item9.target = 1;
-		item9.progress = 0;
-		GameData.achievements.Add(item9);
-		GameData.AchievementStruct item10 = default(GameData.AchievementStruct);
-		item10.achievementTitle = "Beat A Friend";
-		item10.target = 1;
-		item10.progress = 0;
-		GameData.achievements.Add(item10);
+		GameData.AchievementStruct firstDart = default(GameData.AchievementStruct);
+		firstDart.achievementTitle = "My First Dart";
+		firstDart.target = 1;
+		firstDart.progress = 0;
+		GameData.achievements.Add(firstDart);
+		GameData.AchievementStruct win25Matches = default(GameData.AchievementStruct);
+		win25Matches.achievementTitle = "Win 25 Matches";
+		win25Matches.target = 25;
+		win25Matches.progress = 0;
+		GameData.achievements.Add(win25Matches);
+		GameData.AchievementStruct tournamentWin = default(GameData.AchievementStruct);
+		tournamentWin.achievementTitle = "Tournament Winner";
+		tournamentWin.target = 1;
+		tournamentWin.progress = 0;
+		GameData.achievements.Add(tournamentWin);
+		GameData.AchievementStruct triple20 = default(GameData.AchievementStruct);
+		triple20.achievementTitle = "20 Triple 20";
+		triple20.target = 20;
+		triple20.progress = 0;
+		GameData.achievements.Add(triple20);
+		GameData.AchievementStruct hitTheBull = default(GameData.AchievementStruct);
+		hitTheBull.achievementTitle = "Hit The Bull";
+		hitTheBull.target = 1;
+		hitTheBull.progress = 0;
+		GameData.achievements.Add(hitTheBull);
+		GameData.AchievementStruct expert180 = default(GameData.AchievementStruct);
+		expert180.achievementTitle = "180 Expert";
+		expert180.target = 10;
+		expert180.progress = 0;
+		GameData.achievements.Add(expert180);
+		GameData.AchievementStruct checkout170 = default(GameData.AchievementStruct);
+		checkout170.achievementTitle = "170 Checkout";
+		checkout170.target = 1;
+		checkout170.progress = 0;
+		GameData.achievements.Add(checkout170);
+		GameData.AchievementStruct double10Maniac = default(GameData.AchievementStruct);
+		double10Maniac.achievementTitle = "Double 10 Maniac";
+		double10Maniac.target = 15;
+		double10Maniac.progress = 0;
+		GameData.achievements.Add(double10Maniac);
+		GameData.AchievementStruct scoreNoScore = default(GameData.AchievementStruct);
+		scoreNoScore.achievementTitle = "Score No Score";
+		scoreNoScore.target = 1;
+		scoreNoScore.progress = 0;
+		GameData.achievements.Add(scoreNoScore);
+		GameData.AchievementStruct beatAFriend = default(GameData.AchievementStruct);
+		beatAFriend.achievementTitle = "Beat A Friend";
+		beatAFriend.target = 1;
+		beatAFriend.progress = 0;
+		GameData.achievements.Add(beatAFriend);
 	}
 
 	/// <summary>
@@ -393,10 +393,10 @@ public class GameData : MonoBehaviour
 	/// </summary>
 	public static void SetupAchievementData()
 	{
-		foreach (GameData.AchievementStruct current in GameData.achievements)
+		foreach (GameData.AchievementStruct achievement in GameData.achievements)
 		{
-			PlayerPrefs.SetInt("_achievement" + current.achievementTitle + "Target", current.target);
-			PlayerPrefs.SetInt("_achievement" + current.achievementTitle + "Progress", current.progress);
+			PlayerPrefs.SetInt("_achievement" + achievement.achievementTitle + "Target", achievement.target);
+			PlayerPrefs.SetInt("_achievement" + achievement.achievementTitle + "Progress", achievement.progress);
 		}
 	}
 
@@ -420,10 +420,10 @@ public class GameData : MonoBehaviour
 
 	public static void SaveAchievementData()
 	{
-		foreach (GameData.AchievementStruct current in GameData.achievements)
+		foreach (GameData.AchievementStruct achievement in GameData.achievements)
 		{
-			PlayerPrefs.SetInt("_achievement" + current.achievementTitle + "Target", current.target);
-			PlayerPrefs.SetInt("_achievement" + current.achievementTitle + "Progress", current.progress);
+			PlayerPrefs.SetInt("_achievement" + achievement.achievementTitle + "Target", achievement.target);
+			PlayerPrefs.SetInt("_achievement" + achievement.achievementTitle + "Progress", achievement.progress);
 		}
 		PlayerPrefs.Save();
 	}
