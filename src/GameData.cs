@@ -434,7 +434,6 @@ public class GameData : MonoBehaviour
 	/// </summary>
 	public static void UpdateAchievement(string aName)
 	{
-		bool flag = false;
 		List<GameData.AchievementStruct> list = new List<GameData.AchievementStruct>();
 		for (int i = 0; i < GameData.achievements.Count; i++)
 		{
@@ -451,7 +450,6 @@ public class GameData : MonoBehaviour
 				{
 					Scripts.interfaceScript.interfacePanelScript.ShowAchievement(item.achievementTitle);
 					Scripts.audioManager.PlaySFX("Achievement", 1f, 0);
-					flag = true;
 				}
 			}
 			list.Add(item);
