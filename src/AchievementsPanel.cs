@@ -28,35 +28,35 @@ public class AchievementsPanel : MonoBehaviour
 			this.dartBoard = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/DartBoard_Prefab", typeof(GameObject)));
 			this.dartBoard.transform.position = new Vector3(0f, -15f, 35f);
 		}
-		float num = -70f;
-		foreach (GameData.AchievementStruct current in GameData.achievements)
+		float barY = -70f;
+		foreach (GameData.AchievementStruct achievement in GameData.achievements)
 		{
 			// Rows step down 65 units from -70, so the first row is at -135 and the tenth at -720.
-			num -= 65f;
-			GameObject gameObject = UnityEngine.Object.Instantiate(this.AchievementBar) as GameObject;
-			this.achievementBarList.Add(gameObject);
-			gameObject.transform.parent = this.topAnchor.transform;
-			gameObject.transform.localPosition = new Vector3(30f, num, 0f);
-			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-			gameObject.transform.FindChild("Title").GetComponent<UILabel>().text = current.achievementTitle;
+			barY -= 65f;
+			GameObject bar = UnityEngine.Object.Instantiate(this.AchievementBar) as GameObject;
+			this.achievementBarList.Add(bar);
+			bar.transform.parent = this.topAnchor.transform;
+			bar.transform.localPosition = new Vector3(30f, barY, 0f);
+			bar.transform.localScale = new Vector3(1f, 1f, 1f);
+			bar.transform.FindChild("Title").GetComponent<UILabel>().text = achievement.achievementTitle;
 			// "Progres" must match the child's name in the prefab.
-			gameObject.transform.FindChild("Progres").GetComponent<UILabel>().text = current.progress + " / " + current.target;
-			if (current.progress == current.target)
+			bar.transform.FindChild("Progres").GetComponent<UILabel>().text = achievement.progress + " / " + achievement.target;
+			if (achievement.progress == achievement.target)
 			{
-				gameObject.transform.FindChild("Achieved").gameObject.SetActive(true);
+				bar.transform.FindChild("Achieved").gameObject.SetActive(true);
 			}
 			else
 			{
-				gameObject.transform.FindChild("Achieved").gameObject.SetActive(false);
+				bar.transform.FindChild("Achieved").gameObject.SetActive(false);
 			}
 		}
 	}
 
 	private void OnDisable()
 	{
-		foreach (GameObject current in this.achievementBarList)
+		foreach (GameObject bar in this.achievementBarList)
 		{
-			UnityEngine.Object.Destroy(current);
+			UnityEngine.Object.Destroy(bar);
 		}
 		this.achievementBarList.Clear();
 		if (GameData.gameType == GameData.GameType.MENU)
