@@ -161,11 +161,10 @@ public class GameManager : MonoBehaviour
 	{
 		if (GameData.gameType == GameData.GameType.TOURNAMENT)
 		{
-			ParticleSystem[] componentsInChildren = GameObject.Find("Disco").GetComponentsInChildren<ParticleSystem>();
-			for (int i = 0; i < componentsInChildren.Length; i++)
+			ParticleSystem[] discoParticles = GameObject.Find("Disco").GetComponentsInChildren<ParticleSystem>();
+			for (int i = 0; i < discoParticles.Length; i++)
 			{
-				ParticleSystem particleSystem = componentsInChildren[i];
-				particleSystem.enableEmission = true;
+				discoParticles[i].enableEmission = true;
 			}
 		}
 		base.Invoke("DisableDisco", 2f);
@@ -175,11 +174,10 @@ public class GameManager : MonoBehaviour
 	{
 		if (GameData.gameType == GameData.GameType.TOURNAMENT)
 		{
-			ParticleSystem[] componentsInChildren = GameObject.Find("Disco").GetComponentsInChildren<ParticleSystem>();
-			for (int i = 0; i < componentsInChildren.Length; i++)
+			ParticleSystem[] discoParticles = GameObject.Find("Disco").GetComponentsInChildren<ParticleSystem>();
+			for (int i = 0; i < discoParticles.Length; i++)
 			{
-				ParticleSystem particleSystem = componentsInChildren[i];
-				particleSystem.enableEmission = false;
+				discoParticles[i].enableEmission = false;
 			}
 		}
 	}
